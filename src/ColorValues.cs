@@ -1,5 +1,12 @@
 using System;
 
+public enum colorName
+{
+	red,
+	green,
+	blue
+}
+
 [Serializable]
 public class ColorValues
 {

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+public delegate void EventSuccess();
+public delegate void EventFail();
+
 public class DelegateClass : MonoBehaviour {
 
 	public static DelegateClass _instance ;

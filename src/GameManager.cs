@@ -15,6 +15,7 @@ public enum GameState
 	gamePlaying,
 	gameCompleted,
 	gameFailed,
+	gamePaused,
 	none
 }
 [System.Serializable]
