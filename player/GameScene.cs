@@ -41,7 +41,9 @@ public static partial class Scenes
         aircraft.AddComponent<Collider>().radius = 3;
         aircraft.AddComponent<DeadTriggers>();
         aircraft.AddComponent<FlightTriggers>();
-        aircraft.AddComponent<ConstrianMotion>().zMotion = true;
+        // Sideways and vertical motion cancelled: the aircraft only moves forward.
+        ConstrianMotion motion = aircraft.AddComponent<ConstrianMotion>();
+        motion.xMotion = motion.yMotion = true;
         FlightsWingsController wings = aircraft.AddComponent<FlightsWingsController>();
         wings.sideWings = new[] { Obj("LeftWing", aircraft.transform, -3, 0, 0), Obj("RightWing", aircraft.transform, 3, 0, 0) };
         wings.backWings = Obj("Tail", aircraft.transform, 0, 1, -4);

@@ -12,7 +12,8 @@ namespace UnityEngine
 
     public class Object
     {
-        public string name = "";
+        string nameField = "";
+        public virtual string name { get { return nameField; } set { nameField = value; } }
         internal bool destroyed;
 
         public static bool operator ==(Object a, Object b)
@@ -55,7 +56,6 @@ namespace UnityEngine
             this.name = name;
             transform = new Transform();
             transform.gameObject = this;
-            transform.name = name;
             components.Add(transform);
             Engine.Register(this);
         }
@@ -78,7 +78,6 @@ namespace UnityEngine
         {
             T c = new T();
             c.gameObject = this;
-            c.name = name;
             components.Add(c);
             Engine.ComponentAdded(c);
             return c;
@@ -127,6 +126,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
