@@ -140,7 +140,7 @@ public static partial class Scenes
         cam.AddComponent<CameraFollow>();
         Events(null);
         Obj("Ground", null, 0, 0, 0);
-        Trigger(Obj("Obstacle", null, 0, 60, 3000), "Untagged", 20);
+        Trigger(Obj("Obstacle", null, 500, 60, 500), "Untagged", 20);
         Trigger(Obj("Water", null, -2000, 0, 0), "Untagged", 60);
 
         GameObject managerObject = new GameObject("GameManager");
