@@ -68,7 +68,7 @@ static class Game
         else ToLevelSelection("TutorialShown", "true", MyGamePrefs.Is_NewGame, "false");
         for (int page = 0; page < (n - 1) / 5; page++) Do("click nextLev", "wait 3");
         Do("click Level" + n.ToString("00"), "wait 1", "click Accept", "wait 2.5");
-        if (n % 5 == 0) Do("wait 3");
+        if (n % 5 == 0) Do("wait 4");
         Do("click InfoOk");
         return GameManager._manager;
     }
