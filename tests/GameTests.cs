@@ -132,3 +132,38 @@ public class GameTests
         Assert.StartsWith("0_2_0_", PlayerPrefs.GetString("AchivedStars"));
     }
 }
+
+public class PartsTests
+{
+    [Fact]
+    public void TheRemainingScriptsRunWhereTheyBelong()
+    {
+        Game.Start();
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        System.IO.TextWriter old = System.Console.Out;
+        System.Console.SetOut(output);
+        Game.Do("send Loading OnSupportClick");
+        System.Console.SetOut(old);
+        Assert.StartsWith("open mailto:", output.ToString());
+        Game.Do("wait 3");
+        Quaternion menuFan = Game.Find("Fan").transform.rotation;
+        Vector3 menuCamera = Camera.main.transform.position;
+        Game.Do("wait 0.5");
+        Assert.NotEqual(menuFan, Game.Find("Fan").transform.rotation);
+        Assert.NotEqual(menuCamera, Camera.main.transform.position);
+
+        Game.PlayLevel(1);
+        Vector3 booster = Game.Find("Booster").transform.position;
+        Color ring = Game.Find("0").GetComponent<Renderer>().material.color;
+        Quaternion fan = Game.Aircraft.transform.FindChild("Fan").rotation;
+        Game.Do("click throttle", "wait 1");
+        Assert.NotEqual(booster, Game.Find("Booster").transform.position);
+        Assert.NotEqual(ring.r, Game.Find("0").GetComponent<Renderer>().material.color.r);
+        Assert.NotEqual(fan, Game.Aircraft.transform.FindChild("Fan").rotation);
+        Assert.True(Game.Find("Bullet(Clone)").GetComponent<Rigidbody>().velocity.z > 100);
+        Assert.Equal(Game.Aircraft.transform.position, Game.Aircraft.transform.FindChild("Shadow").position);
+        Assert.Equal(0, Game.Aircraft.transform.InverseTransformDirection(Game.Aircraft.GetComponent<Rigidbody>().velocity).x, 3);
+        Game.Do("send GameManager OnLevelWIn", "wait 0.1");
+        Assert.True(Vector3.Distance(Game.Find("FinishCamera").transform.position, Camera.main.transform.position) > 25);
+    }
+}
