@@ -70,13 +70,14 @@ public static partial class Scenes
         {
             GameObject booster = At("Booster", 40, 80, 100);
             Trigger(booster, "Booster", 10);
-            booster.AddComponent<MovingAndRotatingObjects>().moving = true;
-            booster.GetComponent<MovingAndRotatingObjects>().sides = true;
-            booster.GetComponent<MovingAndRotatingObjects>().extraValue = 20;
+            MovingAndRotatingObjects sideways = booster.AddComponent<MovingAndRotatingObjects>();
+            sideways.moving = sideways.sides = true;
+            sideways.extraValue = 20;
             GameObject star = At("Star", -40, 80, 200);
             Trigger(star, "Star", 10);
-            star.AddComponent<MovingAndRotatingObjects>().rotating = true;
-            star.GetComponent<MovingAndRotatingObjects>().extraValue = 360;
+            MovingAndRotatingObjects spin = star.AddComponent<MovingAndRotatingObjects>();
+            spin.rotating = true;
+            spin.extraValue = 360;
             extras.Add(booster);
             extras.Add(star);
         }

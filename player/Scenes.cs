@@ -80,6 +80,18 @@ public static partial class Scenes
         return cam;
     }
 
+    // The main camera on a pivot that MenuCamera turns around the target.
+    static MenuCamera OrbitCamera(Transform target)
+    {
+        GameObject pivot = Obj("CameraPivot", null, 0, 0, 0);
+        GameObject cam = Camera(0, 10, -12);
+        cam.transform.parent = pivot.transform;
+        MenuCamera menuCamera = cam.AddComponent<MenuCamera>();
+        menuCamera.target = target;
+        menuCamera._tempTransform = pivot.transform;
+        return menuCamera;
+    }
+
     // GUIClickEvent and ClickEventManager, with the sound icon ClickEventManager looks for.
     static SoundTextureChanger Events(Transform soundParent)
     {
@@ -119,16 +131,10 @@ public static partial class Scenes
 
     static void Menu()
     {
-        GameObject pivot = Obj("CameraPivot", null, 0, 0, 0);
-        GameObject cam = Camera(0, 10, -12);
-        cam.transform.parent = pivot.transform;
         MoveUIBase flight = Obj("MenuFlight", null, 0, 0, 0).AddComponent<MoveUIBase>();
         flight.time = 1;
         Obj("Fan", flight.transform, 0, 0, 2).AddComponent<RotateFan>().menuFan = true;
-        MenuCamera menuCamera = cam.AddComponent<MenuCamera>();
-        menuCamera.target = flight.transform;
-        menuCamera._tempTransform = pivot.transform;
-        menuCamera.startCameraDis = 12;
+        OrbitCamera(flight.transform).startCameraDis = 12;
 
         Obj("Normal", null, 0, 0, 0).AddComponent<Normal>();
         Obj("DelegateClass", null, 0, 0, 0).AddComponent<DelegateClass>();

@@ -5,17 +5,10 @@ public static partial class Scenes
 {
     static void FlightSelectionScene()
     {
-        GameObject pivot = Obj("CameraPivot", null, 0, 0, 0);
-        GameObject cam = Camera(0, 10, -12);
-        cam.transform.parent = pivot.transform;
-        Events(null);
-
         FlightSelection select = Obj("FlightSelection", null, 0, 0, 0).AddComponent<FlightSelection>();
         for (int i = 1; i <= 10; i++) Obj("Flight" + i, select.transform, 0, 0, 0);
-        MenuCamera menuCamera = cam.AddComponent<MenuCamera>();
-        menuCamera.target = select.transform;
-        menuCamera._tempTransform = pivot.transform;
-        select._menuCamera = menuCamera;
+        select._menuCamera = OrbitCamera(select.transform);
+        Events(null);
         select.costs = new float[] { 0, 1000, 2000, 3000, 4000, 5000, 6000, 7000, 8000, 10000 };
         select.distances = new float[] { 12, 13, 14, 15, 16, 17, 18, 19, 20, 22 };
         select.flightDetailsTextures = Textures("flightDetails", 10);

@@ -66,6 +66,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             List<Collider> colliders = new List<Collider>();
+            HashSet<Collider> moving = new HashSet<Collider>();
             foreach (GameObject go in Engine.Live())
             {
                 if (!go.activeInHierarchy) continue;
@@ -77,15 +78,16 @@ namespace UnityEngine
                     go.transform.position += rb.velocity * dt;
                 }
                 Collider c = go.GetComponent<Collider>();
-                if (c != null && c.enabled) colliders.Add(c);
+                if (c == null || !c.enabled) continue;
+                colliders.Add(c);
+                if (rb != null) moving.Add(c);
             }
             HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
-            foreach (Collider a in colliders)
+            foreach (Collider a in moving)
             {
-                if (a.GetComponent<Rigidbody>() == null) continue;
                 foreach (Collider b in colliders)
                 {
-                    if (a == b || (b.GetComponent<Rigidbody>() != null && now.Contains(new KeyValuePair<Collider, Collider>(b, a)))) continue;
+                    if (a == b || (moving.Contains(b) && now.Contains(new KeyValuePair<Collider, Collider>(b, a)))) continue;
                     if (Vector3.Distance(a.transform.position, b.transform.position) > a.radius + b.radius) continue;
                     KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
                     now.Add(pair);
