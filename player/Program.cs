@@ -39,7 +39,9 @@ public static class Program
         switch (words[0])
         {
             case "click":
-                return Click(words[1], words.Length > 3 ? Number(words[2]) : 0.5f, words.Length > 3 ? Number(words[3]) : 0.5f);
+                return Click(words[1], words.Length > 3 ? Number(words[2]) : 0.5f, words.Length > 3 ? Number(words[3]) : 0.5f, 0);
+            case "hold":
+                return Click(words[1], 0.5f, 0.5f, Number(words[2]));
             case "wait":
                 Engine.Run(Number(words[1]));
                 return "";
@@ -84,8 +86,8 @@ public static class Program
 
     static bool OnScreen(Vector2 p) { return p.x >= 0 && p.x < Screen.width && p.y >= 0 && p.y < Screen.height; }
 
-    /// <summary>Presses and releases the mouse over the enabled GUITexture NAME, one frame each.</summary>
-    static string Click(string name, float x, float y)
+    /// <summary>Presses the mouse over the enabled GUITexture NAME for one frame and that many seconds more, then releases it for one frame.</summary>
+    static string Click(string name, float x, float y, float seconds)
     {
         bool offScreen = false;
         foreach (GameObject go in Engine.Live())
@@ -98,6 +100,7 @@ public static class Program
             Input.mousePosition = point;
             Input.SetMouse(true);
             Engine.Frame();
+            Engine.Run(seconds);
             Input.SetMouse(false);
             Engine.Frame();
             return "";

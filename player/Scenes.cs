@@ -152,7 +152,7 @@ public static partial class Scenes
         Events(Find(menu._settingsPage, "sound"));
         menu._packs = Page("PacksPage", "getit0", "getit1", "getit2", "getit3", "menustoreButton");
         menu._storePage = Page("StorePage", "buy0", "buy1", "buy2", "buy3");
-        menu.Menu_RatePopUp = Page("RatePopUp", "Btn_Rate", "Rate", "Later", "CancelRate", "Btn_RateClose");
+        menu.Menu_RatePopUp = Page("RatePopUp", "Btn_Rate", "Rate", "Btn_RateClose");
         menu.topDown = Part("TopBar", null, 0.5f, 0.93f);
         Button("MenuBack", menu.topDown.transform, -0.4f, 0);
         menu.scoreVal = Label("scoreVal", menu.topDown.transform, 0.2f, 0, "");

@@ -14,7 +14,15 @@ public static partial class Scenes
         select.flightDetailsTextures = Textures("flightDetails", 10);
         select.flightDetails = Button("FlightDetails", null, 0.85f, 0.6f);
         select.boardTextures = new GUITexture[10];
-        for (int i = 0; i < 10; i++) select.boardTextures[i] = Button("Board" + (i + 1), null, 0.1f + 0.2f * (i % 5), i < 5 ? 0.2f : 0.08f);
+        // The boards are a vertical swipe list, longer than the screen, in front of its back board.
+        SwipeScript list = Obj("BoardList", null, 0.1f, 0.75f, 1).AddComponent<SwipeScript>();
+        list._distance = -0.15f;
+        list._min = 0.75f;
+        list._max = 1.5f;
+        list.backBoard = Button("BackBoard", null, 0.1f, 0.5f);
+        list.backBoard.transform.localPosition = new Vector3(0.1f, 0.5f, 0);
+        list.backBoard.pixelInset = new Rect(-50, -240, 100, 360);
+        for (int i = 0; i < 10; i++) select.boardTextures[i] = Button("Board" + (i + 1), list.transform, 0, 0);
         select.greenTexture = new Texture("greenBoard");
         select.normalTexture = new Texture("normalBoard");
         select.playButton = Button("Play", null, 0.85f, 0.35f);
@@ -72,8 +80,11 @@ public static partial class Scenes
         Part("nextLev", select._levelSelPage.transform, 0.95f, 0.3f, true);
         Part("prevLev", select._levelSelPage.transform, 0.05f, 0.3f, true);
         select._storePage = Page("LevelStorePage", "buy0", "buy1", "buy2", "buy3");
+        // The lock covers the page's level buttons, in front of them.
         select.lockLevelsBg = Part("LockBg", null, 0.5f, 0.5f);
+        select.lockLevelsBg.GetComponent<GUITexture>().pixelInset = new Rect(-360, -70, 720, 140);
         select.lockLevelsBg.transform.localPosition += new Vector3(0, 0, 2);
+        select.lockLevelsBg.shownPosition.z = select.lockLevelsBg.hiddenPosition.z = 3;
         select.lockLevelsTitle = Label("LockTitle", null, 2.5f, 0.6f, "Locked").gameObject.AddComponent<MoveUIBase>();
         select.lockLevelsTitle.shownPosition = new Vector3(0.5f, 0.6f, 2);
         select.lockLevelsTitle.hiddenPosition = new Vector3(2.5f, 0.6f, 2);

@@ -90,6 +90,7 @@ public class ClickEventManager : MonoBehaviour
 			MenuManager._instance.OnSettingsClick();
 			break;
 		case "MenuBack":
+			GUIClickEvent._events._currentPage = pageState.menuPage;
 			MenuManager._instance.BackButtonClick();
 			break;
 		case "sound":
@@ -170,6 +171,7 @@ public class ClickEventManager : MonoBehaviour
 			LevelSelctions._instance.SetLevelValues();
 			break;
 		case "storeBackPlayArea":
+			GUIClickEvent._events._currentPage = pageState.gamePage;
 			GameManager._manager.OnStoreBack();
 			break;
 		case "PauseClose":

@@ -185,7 +185,7 @@ public class GameManager : MonoBehaviour {
 
 	}
 	void Update(){
-		if(GameManager._gameState == GameState.gameFailed || GameManager._gameState == GameState.gameStart)
+		if(GameManager._gameState == GameState.gameFailed || GameManager._gameState == GameState.gameCompleted || GameManager._gameState == GameState.gameStart)
 		{
 			return ;
 		}

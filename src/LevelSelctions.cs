@@ -189,12 +189,14 @@ public class LevelSelctions : MonoBehaviour
     }
     public void OnNextLevels()
     {
-        // The page index stays within 0 to 4, and the dot indicator moves 0.05 per page.
-        if (currentLevelsPgae < 4)
+        // The page index stays within 0 to 4, and the dot indicator moves 0.05 per page. During the
+        // tutorial the pages stay on the first, as the swipe does.
+        if (currentLevelsPgae < 4 && StaticVariables.tutoShown != "false")
         {   
             _swipe._targetVal.x = _swipe._targetVal.x - 1;
             iTween.MoveAdd(dotRound.gameObject, iTween.Hash("x", 0.05f, "time", 0.5f, "easetype", iTween.EaseType.linear));
             currentLevelsPgae++;
+            SetLocks();
         }
     }
 
@@ -208,6 +210,7 @@ public class LevelSelctions : MonoBehaviour
         tempPos.x = tempPos.x + 0.05f * (number - 1);
         dotRound.transform.position = tempPos;
         _swipe.transform.position = _swipe._targetVal;
+        currentLevelsPgae = number - 1;
     }
     public void OnPrevLevels()
     {
@@ -216,6 +219,7 @@ public class LevelSelctions : MonoBehaviour
             _swipe._targetVal.x = _swipe._targetVal.x + 1;
             iTween.MoveAdd(dotRound.gameObject, iTween.Hash("x", -0.05f, "time", 0.5f, "easetype", iTween.EaseType.linear));
             currentLevelsPgae--;
+            SetLocks();
         }
     }
 

@@ -13,7 +13,7 @@ public class SwipeScript : MonoBehaviour
     public GUITexture backBoard;
     /// <summary>
     /// Shared by every instance and read by MenuCamera. The vertical list sets it from backBoard
-    /// presses, and the horizontal one sets it two seconds after enable.
+    /// presses, and the horizontal one sets it two seconds after enable. Disabling either clears it.
     /// </summary>
     public static bool canControl=false;
     public bool xDir;
@@ -60,6 +60,7 @@ public class SwipeScript : MonoBehaviour
 
     void OnDisable()
     {
+        canControl = false;
     }
 	// Update is called once per frame
     void Update()

@@ -61,15 +61,19 @@ static class Game
 
     public static void ToLevelSelection(params string[] saved) { ToFlightSelection(saved); Do("click Play", "wait 3"); }
 
-    /// <summary>Plays level n after the tutorial: selects it, accepts, and closes the start info.</summary>
+    /// <summary>
+    /// Plays level n after the tutorial, with the levels before it won on later pages (so level
+    /// selection opens on its page): selects it, accepts, and closes the start info.
+    /// </summary>
     public static GameManager PlayLevel(int n, bool newGame = false)
     {
-        if (newGame) ToLevelSelection("TutorialShown", "true");
-        else ToLevelSelection("TutorialShown", "true", MyGamePrefs.Is_NewGame, "false");
-        for (int page = 0; page < (n - 1) / 5; page++) Do("click nextLev", "wait 3");
+        string unlocked = (n > 5 ? n - 1 : 0).ToString();
+        if (newGame) ToLevelSelection("TutorialShown", "true", "UnlockedLevels", unlocked);
+        else ToLevelSelection("TutorialShown", "true", MyGamePrefs.Is_NewGame, "false", "UnlockedLevels", unlocked);
         Do("click Level" + n.ToString("00"), "wait 1", "click Accept", "wait 2.5");
         if (n % 5 == 0) Do("wait 4");
         Do("click InfoOk");
+        Assert.Equal("FinalScene", Application.loadedLevelName);
         return GameManager._manager;
     }
 

@@ -91,7 +91,9 @@ public class GameTests
     public void BackKeyShowsTheExitPopupAndPauses()
     {
         Game.PlayLevel(1);
-        Game.Do("key escape");
+        Game.Do("click pause", "click PlayAreaStoreButton", "click storeBackPlayArea", "click PauseClose", "key escape");
+        Assert.Contains("ExitYes", Game.OnScreen());
+        Assert.DoesNotContain("PauseClose", Game.OnScreen());
         Assert.Equal(0, Time.timeScale);
         Game.Do("click ExitCancel");
         Assert.Equal(1, Time.timeScale);
@@ -112,8 +114,11 @@ public class GameTests
         Game.Do("click pause", "click home", "wait 2");
         Assert.Equal("FlightSelection", Application.loadedLevelName);
         Game.PlayLevel(1);
-        Game.Do("send GameManager OnLevelWIn", "wait 2.5", "click Menu", "wait 2");
+        Game.Do("send GameManager OnLevelWIn", "wait 2.5", "click Menu", "wait 5");
         Assert.Equal("Menu", Application.loadedLevelName);
+        Vector3 menuCamera = Camera.main.transform.position;
+        Game.Do("wait 0.5");
+        Assert.NotEqual(menuCamera, Camera.main.transform.position);
     }
 
     [Fact]
@@ -130,6 +135,8 @@ public class GameTests
         Assert.Equal(525, PlayerPrefs.GetInt("TotalScore"));
         Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevels"));
         Assert.StartsWith("0_2_0_", PlayerPrefs.GetString("AchivedStars"));
+        Game.Do("wait " + manager.gameCompletingTime);
+        Assert.DoesNotContain("TimeUp", Game.OnScreen());
     }
 }
 

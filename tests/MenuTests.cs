@@ -55,7 +55,7 @@ public class MenuTests
     public void BackKeyShowsTheExitPopup()
     {
         Game.ToMenu();
-        Game.Do("key escape");
+        Game.Do("click setting", "wait 1", "click MenuBack", "wait 1", "key escape");
         Assert.Contains("ExitYes", Game.OnScreen());
         Game.Do("click ExitCancel");
         Assert.DoesNotContain("ExitYes", Game.OnScreen());
@@ -111,6 +111,8 @@ public class MenuTests
     {
         Game.ToMenu();
         Game.Do("send RatePopUp CallAllAnims", "wait 1", "click Rate");
+        Assert.DoesNotContain("Later", Game.OnScreen());
+        Assert.DoesNotContain("CancelRate", Game.OnScreen());
         Assert.Equal("true", PlayerPrefs.GetString("RatePopUpShown"));
         Game.Do("click Btn_RateClose", "wait 1");
         Assert.DoesNotContain("Btn_Rate", Game.OnScreen());

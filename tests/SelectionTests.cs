@@ -24,6 +24,17 @@ public class SelectionTests
     }
 
     [Fact]
+    public void DraggingTheBoardListBringsTheLowerBoardsOnScreen()
+    {
+        Game.ToFlightSelection();
+        Assert.DoesNotContain("Board10", Game.OnScreen());
+        Game.Do("axis \"Mouse Y\" 1", "hold BackBoard 1", "axis \"Mouse Y\" 0", "wait 2");
+        Assert.Contains("Board10", Game.OnScreen());
+        Game.Do("click Board10");
+        Assert.NotNull(Game.Find("Flight10"));
+    }
+
+    [Fact]
     public void BuyingAnAircraftNeedsEnoughScore()
     {
         Game.ToFlightSelection("TotalScore", "2500");
@@ -62,8 +73,12 @@ public class SelectionTests
         Transform level2 = Game.Find("Level02").transform;
         Assert.True(level2.FindChild("star2").GetComponent<GUITexture>().enabled);
         Assert.False(level2.FindChild("star3").GetComponent<GUITexture>().enabled);
-        Game.Do("click prevLev");
-        Assert.Equal(0, LevelSelctions._instance.currentLevelsPgae);
+        Game.Do("click prevLev", "click nextLev", "wait 1");
+        Assert.Contains("LockBg", Game.OnScreen());
+        Game.Do("click Level07", "wait 1");
+        Assert.DoesNotContain("Accept", Game.OnScreen());
+        Game.Do("click prevLev", "wait 1");
+        Assert.DoesNotContain("LockBg", Game.OnScreen());
         for (int i = 0; i < 5; i++) Game.Do("click nextLev");
         Assert.Equal(4, LevelSelctions._instance.currentLevelsPgae);
         Game.Do("wait 4");
@@ -72,6 +87,9 @@ public class SelectionTests
         Assert.Equal(3, LevelSelctions._instance.currentLevelsPgae);
         Assert.Contains("Level16", Game.OnScreen());
         Assert.Contains("LockBg", Game.OnScreen());
+        Game.ToLevelSelection("TutorialShown", "true", "UnlockedLevels", "25");
+        Game.Do("click prevLev", "wait 2");
+        Assert.Contains("Level16", Game.OnScreen());
     }
 
     [Fact]
