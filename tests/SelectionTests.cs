@@ -73,7 +73,9 @@ public class SelectionTests
         Transform level2 = Game.Find("Level02").transform;
         Assert.True(level2.FindChild("star2").GetComponent<GUITexture>().enabled);
         Assert.False(level2.FindChild("star3").GetComponent<GUITexture>().enabled);
-        Game.Do("click prevLev", "click nextLev", "wait 1");
+        Game.Do("click prevLev");
+        Assert.Equal(0, LevelSelctions._instance.currentLevelsPgae);
+        Game.Do("click nextLev", "wait 1");
         Assert.Contains("LockBg", Game.OnScreen());
         Game.Do("click Level07", "wait 1");
         Assert.DoesNotContain("Accept", Game.OnScreen());
