@@ -41,9 +41,8 @@ public static partial class Scenes
         aircraft.AddComponent<Collider>().radius = 3;
         aircraft.AddComponent<DeadTriggers>();
         aircraft.AddComponent<FlightTriggers>();
-        // Sideways and vertical motion cancelled: the aircraft only moves forward.
-        ConstrianMotion motion = aircraft.AddComponent<ConstrianMotion>();
-        motion.xMotion = motion.yMotion = true;
+        // Only forward motion kept: sideways and vertical motion cancelled.
+        aircraft.AddComponent<ConstrianMotion>().zMotion = true;
         FlightsWingsController wings = aircraft.AddComponent<FlightsWingsController>();
         wings.sideWings = new[] { Obj("LeftWing", aircraft.transform, -3, 0, 0), Obj("RightWing", aircraft.transform, 3, 0, 0) };
         wings.backWings = Obj("Tail", aircraft.transform, 0, 1, -4);

@@ -16,15 +16,15 @@ public class ConstrianMotion : MonoBehaviour {
 		// the world axis.
 		Vector3 localDir = transform.InverseTransformDirection (this.GetComponent<Rigidbody>().velocity);
 
-		if (!xMotion) 
+		if (xMotion) 
 		{
 			localDir.x = 0;
 		}
-		if (!yMotion) 
+		if (yMotion) 
 		{
 			localDir.y = 0;
 		}
-		if (!zMotion) 
+		if (zMotion) 
 		{
 			localDir.z = 0;
 		}

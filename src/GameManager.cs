@@ -175,8 +175,9 @@ public class GameManager : MonoBehaviour {
 		_flight.transform.localEulerAngles = Vector3.zero ;
 		_flight.gameObject.SetActive (true);
 
-		// Clamps a level number of 0 to the first level.
+		// Clamps a level number of 0 to the first level, for every reader of the level number.
 		selectedLevel = selectedLevel < 0 ? 0 : selectedLevel ;
+		StaticVariables.selectedLevel = selectedLevel + 1 ;
 		_levelsManager.allLevls [selectedLevel].SetActive (true);
 		
 		flightParent.transform.parent = flightPositions [selectedLevel].transform;

@@ -2,11 +2,23 @@ using UnityEngine;
 
 public class Normal : MonoBehaviour {
 
+	bool started;
+
 	// Use this for initialization
 	void Start () 
 	{
 		// Subscribes in Start, so events raised before the first frame are missed.
 		DelegateClass._instance._eventSucess += OnSucess;
+		started = true;
+	}
+
+	void OnEnable()
+	{
+		// Start runs only once, so an enable after a disable subscribes again here.
+		if (started)
+		{
+			DelegateClass._instance._eventSucess += OnSucess;
+		}
 	}
 	
 	void OnDisable()

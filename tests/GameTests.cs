@@ -16,6 +16,12 @@ public class GameTests
         Assert.Equal(1, Time.timeScale);
         Game.Do("wait 1.5");
         Assert.Equal("Need To Collect : 5", Game.Text("popUpText"));
+
+        // With no level chosen, the game runs the first level, on its time limit.
+        Game.ToLevelSelection(MyGamePrefs.Is_NewGame, "false");
+        Game.Do("send LevelSelctions SetLevelValues", "wait 2.5");
+        Assert.True(Vector3.Distance(Game.Find("Spawn01").transform.position, Game.Aircraft.transform.position) < 1);
+        Assert.Equal(120, GameManager._manager.gameCompletingTime);
     }
 
     [Fact]
@@ -169,7 +175,9 @@ public class PartsTests
         Assert.NotEqual(fan, Game.Aircraft.transform.FindChild("Fan").rotation);
         Assert.True(Game.Find("Bullet(Clone)").GetComponent<Rigidbody>().velocity.z > 100);
         Assert.Equal(Game.Aircraft.transform.position, Game.Aircraft.transform.FindChild("Shadow").position);
-        Assert.Equal(0, Game.Aircraft.transform.InverseTransformDirection(Game.Aircraft.GetComponent<Rigidbody>().velocity).x, 3);
+        Vector3 local = Game.Aircraft.transform.InverseTransformDirection(Game.Aircraft.GetComponent<Rigidbody>().velocity);
+        Assert.Equal(0, local.x, 3);
+        Assert.True(local.z > 1);
         Game.Do("send GameManager OnLevelWIn", "wait 0.1");
         Assert.True(Vector3.Distance(Game.Find("FinishCamera").transform.position, Camera.main.transform.position) > 25);
     }
