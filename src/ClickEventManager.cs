@@ -339,8 +339,8 @@ public class ClickEventManager : MonoBehaviour
 		{
 			// The day count is 1-based: day 3 pays dialyBonusVal[2]. A missing key reads as 0,
 			// which gives index -1 and throws.
-			int num = PlayerPrefs.GetInt(StaticVariables._dailyBonusDaysCount);
-			StaticVariables.totalScore += StaticVariables.dialyBonusVal[num - 1];
+			int day = PlayerPrefs.GetInt(StaticVariables._dailyBonusDaysCount);
+			StaticVariables.totalScore += StaticVariables.dialyBonusVal[day - 1];
 			// The new total and the claimed flag are written at once, so a restart cannot claim
 			// twice.
 			PlayerPrefs.SetInt("TotalScore", StaticVariables.totalScore);

@@ -19,18 +19,18 @@ public class DailyBonusScript : MonoBehaviour {
 		{
 			DateTime today =DateTime.Today;
 			DateTime lastPlays =DateTime.Parse(PlayerPrefs.GetString(StaticVariables._dailyBonusStrin));
-			TimeSpan number = today - lastPlays;
+			TimeSpan sinceLastPlay = today - lastPlays;
 			int days = PlayerPrefs.GetInt (StaticVariables._dailyBonusDaysCount);
 
 			// Dates come from DateTime.Today, so the gap is a whole number of days; exactly 1
 			// means the streak continues.
-			if(number.TotalDays == 1) //meaning playing next game day
+			if(sinceLastPlay.TotalDays == 1) //meaning playing next game day
 			{
 				days++;
 				StaticVariables.isDailyBonusAvaliable = true;
 				PlayerPrefs.SetInt (StaticVariables._dailyBonusClaimed,0);
 			}
-			else if(number.TotalDays <= 0)  // meaning clicking on repeat same day 
+			else if(sinceLastPlay.TotalDays <= 0)  // meaning clicking on repeat same day 
 			{
 
 				if(PlayerPrefs.GetInt (StaticVariables._dailyBonusClaimed) == 0)

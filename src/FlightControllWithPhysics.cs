@@ -150,7 +150,7 @@ public class FlightControllWithPhysics : MonoBehaviour {
 
 		if (GameManager._flightState == FlightState.flying) {
 
-				NewMethod ();
+				TurnInAir ();
 		
 		}
 		else {
@@ -202,7 +202,7 @@ public class FlightControllWithPhysics : MonoBehaviour {
 
 	}
 
-	void NewMethod()
+	void TurnInAir()
 	{
 		euler.y += accelerator .x * turnSpeed;
 		// Roll and pitch ease over about 0.4 seconds toward input times the max lean and tilt;
