@@ -100,9 +100,9 @@ public class FlightControllWithPhysics : MonoBehaviour {
 			GetComponent <Rigidbody>().drag = 0.01f;
 			// Runs once per death: clearing constraints frees the wreck and the blast is applied a
 			// single time.
-			if(GetComponent <Rigidbody>().constraints != 0)
+			if(GetComponent <Rigidbody>().constraints != RigidbodyConstraints.None)
 			{
-				GetComponent <Rigidbody>().constraints = 0;
+				GetComponent <Rigidbody>().constraints = RigidbodyConstraints.None;
 				GetComponent <Rigidbody>().AddExplosionForce(100f , transform.position ,100f) ;
 			}
 			return ;
@@ -230,7 +230,7 @@ public class FlightControllWithPhysics : MonoBehaviour {
 				{
 					velocityToAdd = 0 ;
 				}
-				GetComponent <Rigidbody>().constraints = 0;
+				GetComponent <Rigidbody>().constraints = RigidbodyConstraints.None;
 			}
 			else
 			{
