@@ -64,8 +64,7 @@ public class ClickEventManager : MonoBehaviour
 		// makes it throw.
 		if (clickedGUI.Contains("Level"))
 		{
-			string a = clickedGUI.Substring(5, 2);
-			LevelSelctions._instance.OnLevelSelect(int.Parse(a));
+			LevelSelctions._instance.OnLevelSelect(int.Parse(clickedGUI.Substring(5, 2)));
 			return;
 		}
 		switch (clickedGUI)
@@ -256,7 +255,7 @@ public class ClickEventManager : MonoBehaviour
 			Debug.Log("lb here");
 			break;
 		case "sign in":
-			MonoBehaviour.print("Sign in Button pressed");
+			print("Sign in Button pressed");
 			break;
 		case "buy0":
 			// This only starts the store purchase. The result is not handled here.

@@ -20,7 +20,7 @@ public class FinishCamera : MonoBehaviour {
 		transform.position = pos;
 		// Detached so the camera stays put while the target moves away.
 		transform.parent = null ;
-		transform.LookAt(new Vector3 (target.transform.position.x ,target.transform.position.y , target.transform.position.z));
+		transform.LookAt(target.transform.position);
 	
 	}
 

@@ -116,8 +116,7 @@ public class FlightSelection : MonoBehaviour
         string[] _tempUnlockedFlights = StaticVariables.unlockedFlights.Split('_');
         for (int i = 0; i < 10; i++)
         {
-            int tempVal = int.Parse(_tempUnlockedFlights[i]);
-            unlockedFlights[i] = tempVal;
+            unlockedFlights[i] = int.Parse(_tempUnlockedFlights[i]);
         }
     }
     public void AccessFlights()

@@ -118,8 +118,7 @@ public class LevelSelctions : MonoBehaviour
         string[] _achivedStars = StaticVariables.achivedStars.Split('_');
         for (int i = 0; i < 25; i++)
         {
-            int tempVal = int.Parse(_achivedStars[i]);
-            achivedStars[i] = tempVal;
+            achivedStars[i] = int.Parse(_achivedStars[i]);
         }
     }
 
